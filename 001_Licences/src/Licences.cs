@@ -19,8 +19,8 @@ namespace Licences
     {
 
         /// <summary>
-        /// Maps a numeric ID to its enum name. Parking and any unlisted value fall to the default
-        /// and come back as the UnKnown name.
+        /// Maps a numeric ID to its enum name. Any value outside the enum falls to the default
+        /// and comes back as the UnKnown name.
         /// </summary>
         public static string GetSoftwareTitle(int softwareID)
         {
@@ -34,6 +34,8 @@ namespace Licences
                     return SoftwareID.TimetraceStd.ToString();
                 case (int)SoftwareID.SoftwareUnit:
                     return SoftwareID.SoftwareUnit.ToString();
+                case (int)SoftwareID.Parking:
+                    return SoftwareID.Parking.ToString();
                 default:
                     return SoftwareID.UnKnown.ToString();
             }
