@@ -42,7 +42,6 @@ namespace QLicense
         }
     }
 
-    [AttributeUsage(AttributeTargets.Property)]
     public class ShowInLicenseInfoAttribute : Attribute
     {
         public enum FormatType
