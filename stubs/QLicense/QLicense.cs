@@ -1,5 +1,5 @@
 // Stand-in for the QLicense library, which no package registry serves: only the members that
-// 001_Licences calls. The control that shows licence info belongs to the real library and is not here.
+// Licences calls. The control that shows licence info belongs to the real library and is not here.
 using System;
 using System.Security.Cryptography;
 using System.Text;
