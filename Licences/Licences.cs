@@ -66,10 +66,10 @@ namespace Licences
         [Category("License Options")]
         public int ConCurrentUsers
         {
-            get { return concurrentUser; }
-            set { concurrentUser = value; }
+            get { return concurrentUsers; }
+            set { concurrentUsers = value; }
         }
-        int concurrentUser;
+        int concurrentUsers;
 
         [ShowInLicenseInfo(true, "Software Employees Number", ShowInLicenseInfoAttribute.FormatType.IntegerType)]
         [DisplayName("Software Employees Number")]
